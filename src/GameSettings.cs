@@ -9,7 +9,8 @@ public class GameSettings
     public bool fullscreen;
     public int resolutionIndex;
 
-    public float musicVolume;
+    // The engine's own defaults, so a first run saves an unmuted volume and the usual field of view.
+    public float musicVolume = 1f;
     public float FXVolume;
-    public float FOV;
+    public float FOV = 60f;
 }

@@ -38,14 +38,14 @@ public class PlayerMove : MonoBehaviour
         float moveHorizontal = Input.GetAxis("Horizontal");
         float moveVertical = Input.GetAxis("Vertical");
 
-        // Uses the sum of both axes, so opposite inputs such as (1, -1) count as standing still.
-        if (moveHorizontal+moveVertical != 0 && isMoving == false)
+        // Moving whenever either axis is not 0, so opposite inputs such as (1, -1) count as moving.
+        if ((moveHorizontal != 0 || moveVertical != 0) && isMoving == false)
         {
             cane.SetBool("isMoving", true);
             isMoving = true;
         }
 
-        else if (moveHorizontal + moveVertical == 0 && isMoving == true)
+        else if (moveHorizontal == 0 && moveVertical == 0 && isMoving == true)
         {
             cane.SetBool("isMoving", false);
             isMoving = false;
@@ -76,12 +76,9 @@ public class PlayerMove : MonoBehaviour
         charControl.SimpleMove(moveDirectionZ);
 
 
-        // Energy cost per frame is |h+v| × difficulty/100 × modifier. Full forward at difficulty
+        // Energy cost per frame is (|h|+|v|) × difficulty/100 × modifier. Full forward at difficulty
         // 0.3 and full speed costs 0.003.
-        float spoonLoss = moveHorizontal + moveVertical;
-
-        if (spoonLoss < 0)
-            spoonLoss = spoonLoss * -1;
+        float spoonLoss = Mathf.Abs(moveHorizontal) + Mathf.Abs(moveVertical);
 
         float manualDifficulty = scoreCounter.GetComponent<scoreController>().difficulty / 100f;
 

@@ -87,8 +87,9 @@ public class pauseMenu : MonoBehaviour
     public void Menu()
     {
         Debug.Log("menu");
-        // Time scale persists across scene loads, so it is restored before leaving.
+        // Time scale and the pause flag persist across scene loads, so both are restored before leaving.
         Time.timeScale = 1f;
+        gameIsPaused = false;
         SceneManager.LoadScene("Menu");
     }
 
