@@ -27,6 +27,7 @@ public class PlayerLook : MonoBehaviour
     bool rMouseDown;
 
     Vector3 oldCameraRotation;
+    float oldXAxisClamp;
 
     KeyCode crouchCode = KeyCode.LeftControl;
 
@@ -84,8 +85,8 @@ public class PlayerLook : MonoBehaviour
             HandleCrouching(0.4f);
         }
 
-        // On press, saves the camera rotation. On release, setRotation makes RotateCamera snap
-        // back to it.
+        // On press, saves the camera rotation and pitch. On release, setRotation makes RotateCamera
+        // snap back to them.
         if (Input.GetMouseButton(1))
         {
             if (rMouseDown == false)
@@ -93,6 +94,7 @@ public class PlayerLook : MonoBehaviour
                 rMouseDown = true;
 
                 oldCameraRotation = targetRotCam;
+                oldXAxisClamp = xAxisClamp;
 
                 Debug.Log("Pressed right click.");
             }
@@ -117,10 +119,12 @@ public class PlayerLook : MonoBehaviour
         float mouseX = x * mouseSensitivity;
         float mouseY = y * mouseSensitivity;
 
-        // The snap happens only on the first call after the right button is released.
+        // The snap happens only on the first call after the right button is released, and the
+        // pitch tracker goes back with the camera.
         if (setRotation)
         {
             targetRotCam = oldCameraRotation;
+            xAxisClamp = oldXAxisClamp;
             setRotation = false;
         }
 

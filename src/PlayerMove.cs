@@ -76,11 +76,11 @@ public class PlayerMove : MonoBehaviour
         charControl.SimpleMove(moveDirectionZ);
 
 
-        // Energy cost per frame is (|h|+|v|) × difficulty/100 × modifier. Full forward at difficulty
-        // 0.3 and full speed costs 0.003.
+        // Energy cost per second is (|h|+|v|) × difficulty × modifier, scaled by the frame time.
+        // Full forward at difficulty 0.3 and full speed costs 0.3 a second, and nothing while paused.
         float spoonLoss = Mathf.Abs(moveHorizontal) + Mathf.Abs(moveVertical);
 
-        float manualDifficulty = scoreCounter.GetComponent<scoreController>().difficulty / 100f;
+        float manualDifficulty = scoreCounter.GetComponent<scoreController>().difficulty * Time.deltaTime;
 
         scoreCounter.GetComponent<scoreController>().setSpoons((spoonLoss * manualDifficulty * -1f) * modifier);
     }

@@ -80,7 +80,8 @@ public class mouseOver : MonoBehaviour
 
     private void OnMouseDown()
     {
-        if (DistanceToPlayer() && clickable == true)
+        // An item already in the hand is not picked up again.
+        if (DistanceToPlayer() && clickable == true && transform.parent != stuffHand)
         {
             // Re-arms the floor check for the next drop.
             fallen = false;

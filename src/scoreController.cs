@@ -18,7 +18,7 @@ public class scoreController : MonoBehaviour
     GameObject spoonControllerObject;
 
     /// <summary>
-    /// PlayerMove divides this by 100 before using it as the energy cost rate.
+    /// PlayerMove uses this as the energy cost per second of full input.
     /// </summary>
     public float difficulty = 0.3f;
 

@@ -43,10 +43,10 @@ public class spoonController : MonoBehaviour
         } 
         
         // setPoint is the icon index holding the boundary; icons below are full, above are empty.
-        // Example: 70 gives setPoint 4 (3.5 rounds to even), nearest 7, so icons 1-3 full, 4 half,
-        // 5 empty.
-        float setPoint = Mathf.Round(spoons/20f);
+        // It comes from nearest, so both agree. Example: 70 gives nearest 7 and setPoint 4, so
+        // icons 1-3 full, 4 half, 5 empty; 90 gives icons 1-4 full, 5 half.
         int nearest = (int)(Mathf.Round(spoons)/10f);
+        float setPoint = Mathf.Ceil(nearest/2f);
         for(int i=1;i<6;i++){
             if(setPoint < i){
                 setSpoon(i,0);

@@ -55,6 +55,12 @@ public class PlayTests : GameTest
         Run("axis Mouse Y 100", "wait", "axis Mouse Y 0");
         Assert.Equal(340f, camera.rotation.eulerAngles.x, 2);
 
+        // Free look snaps the pitch back, and the limits count from there again.
+        Run("hold Mouse1", "wait", "axis Mouse Y -10", "wait", "axis Mouse Y 0", "release Mouse1", "wait", "wait");
+        Assert.Equal(340f, camera.rotation.eulerAngles.x, 2);
+        Run("axis Mouse Y -30", "wait", "axis Mouse Y 0");
+        Assert.Equal(40f, camera.rotation.eulerAngles.x, 2);
+
         Run("hold E", "wait");
         Assert.Equal(13f, Get<Camera>("MainCamera").fieldOfView);
         Run("release E", "wait");
@@ -76,10 +82,11 @@ public class PlayTests : GameTest
         Assert.Equal("Plate", TextOf("Label"));
         Assert.Equal("outline", Get<MeshRenderer>("Plate").material.name);
 
-        Run("click Plate", "click Bowl");
+        Run("click Plate", "click Bowl", "click Plate");
         Transform hand = Find("stuffHand").transform;
         Assert.Same(hand, Find("Bowl").transform.parent);
         Assert.Equal(hand.position.y + 0.8f, Find("Bowl").transform.position.y, 3);
+        Assert.Equal(hand.position.y + 0.5f, Find("Plate").transform.position.y, 3);
 
         Run("touch Bowl Floor");
         Assert.Null(Find("Bowl").transform.parent);
@@ -167,12 +174,24 @@ public class PlayTests : GameTest
     }
 
     [Fact]
+    public void SpoonsShowTheNearestTenAfterWashingBringsEnergyToJustUnderNinety()
+    {
+        Run("hold LeftControl", "wait 4.72", "release LeftControl", "click Plate", "click Sink", "click Tap");
+
+        Assert.Equal("(89%)", TextOf("Energy"));
+        Assert.Equal(new[] { "full", "full", "full", "full", "half" },
+            new[] { 1, 2, 3, 4, 5 }.Select(i => Get<UnityEngine.UI.Image>("Spoon" + i).sprite.name));
+    }
+
+    [Fact]
     public void EscapePausesAndResumesAndMenuButtonLeaves()
     {
         Run("hold Escape", "wait", "release Escape");
         Assert.Equal(0f, Time.timeScale);
         Assert.True(Find("PausePanel").activeSelf);
         Assert.True(Cursor.visible && Cursor.lockState == CursorLockMode.None);
+        Run("axis Vertical 1", "wait 20", "axis Vertical 0");
+        Assert.Equal("(100%)", TextOf("Energy"));
 
         Run("hold Escape", "wait", "release Escape");
         Assert.Equal(1f, Time.timeScale);

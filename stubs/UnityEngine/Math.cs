@@ -114,6 +114,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Abs(float f) => MathF.Abs(f);
+        public static float Ceil(float f) => MathF.Ceiling(f);
         public static float Clamp(float value, float min, float max) => Math.Clamp(value, min, max);
         public static float Floor(float f) => MathF.Floor(f);
 
