@@ -10,6 +10,9 @@ public class PlayTests : GameTest
         Run("load Game");
     }
 
+    static string[] Spoons() =>
+        new[] { 1, 2, 3, 4, 5 }.Select(i => Get<UnityEngine.UI.Image>("Spoon" + i).sprite.name).ToArray();
+
     [Fact]
     public void IntroClicksAdvanceTheStateAndStopAfterSeven()
     {
@@ -162,8 +165,7 @@ public class PlayTests : GameTest
     {
         Run("hold LeftControl", "wait 15.1");
         Assert.Equal("(70%)", TextOf("Energy"));
-        Assert.Equal(new[] { "full", "full", "full", "half", "empty" },
-            new[] { 1, 2, 3, 4, 5 }.Select(i => Get<UnityEngine.UI.Image>("Spoon" + i).sprite.name));
+        Assert.Equal(new[] { "full", "full", "full", "half", "empty" }, Spoons());
         Assert.False(Get<Animator>("Spoons").GetBool("danger"));
 
         Run("wait 30.3");
@@ -179,8 +181,7 @@ public class PlayTests : GameTest
         Run("hold LeftControl", "wait 4.72", "release LeftControl", "click Plate", "click Sink", "click Tap");
 
         Assert.Equal("(89%)", TextOf("Energy"));
-        Assert.Equal(new[] { "full", "full", "full", "full", "half" },
-            new[] { 1, 2, 3, 4, 5 }.Select(i => Get<UnityEngine.UI.Image>("Spoon" + i).sprite.name));
+        Assert.Equal(new[] { "full", "full", "full", "full", "half" }, Spoons());
     }
 
     [Fact]
