@@ -113,11 +113,8 @@ public class PlayerLook : MonoBehaviour
 
     void RotateCamera()
     {
-        float x = Input.GetAxis("Mouse X");
-        float y = Input.GetAxis("Mouse Y");
-
-        float mouseX = x * mouseSensitivity;
-        float mouseY = y * mouseSensitivity;
+        float mouseX = Input.GetAxis("Mouse X") * mouseSensitivity;
+        float mouseY = Input.GetAxis("Mouse Y") * mouseSensitivity;
 
         // The snap happens only on the first call after the right button is released, and the
         // pitch tracker goes back with the camera.
@@ -175,15 +172,15 @@ public class PlayerLook : MonoBehaviour
     }
 
     /// <summary>
-    /// i is the vertical speed in units per second, negative when lowering. crouchCount counts the
-    /// frames spent lowering, and each rising frame uses one of them up.
+    /// verticalSpeed is in units per second, negative when lowering. crouchCount counts the frames
+    /// spent lowering, and each rising frame uses one of them up.
     /// </summary>
-    void HandleCrouching(float i)
+    void HandleCrouching(float verticalSpeed)
     {
         // Lowering only happens while the camera is at or above 1.86. Rising is always allowed.
-        if (transform.position.y >= 1.86 || i > 0)
+        if (transform.position.y >= 1.86 || verticalSpeed > 0)
         {
-            if (i < 0)
+            if (verticalSpeed < 0)
             {
                 crouchCount++;
 
@@ -206,7 +203,7 @@ public class PlayerLook : MonoBehaviour
             if (crouchCount > 0)
             {
                 Vector3 newPos = transform.position;
-                newPos.y += i * Time.deltaTime;
+                newPos.y += verticalSpeed * Time.deltaTime;
 
                 transform.position = newPos;
             }
