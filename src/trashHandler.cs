@@ -44,17 +44,17 @@ public class trashHandler : MonoBehaviour
                     // -0.20 to 0.19 in x after scaling by 0.01.
                     float z =  rnd.Next(-30,30);
                     float x =  rnd.Next(-20,20);
-                    Vector3 vector3rnd = new Vector3(x*0.01f,0,z*0.01f);    
+                    Vector3 randomOffset = new Vector3(x*0.01f,0,z*0.01f);    
                         
                     handDishes[handDishes.Count-1].GetComponent<mouseOver>().placed = true;
                     handDishes[handDishes.Count-1].GetComponent<mouseOver>().SetClickable(false);
                     // Each correct placement adds one point and lowers the hand count by one.
                     scoreCounter.GetComponent<scoreController>().setScore(1);
                     scoreCounter.GetComponent<scoreController>().setHandCount(-1);
-                    Vector3 vector3 = gameObject.GetComponent<Transform>().position + vector3rnd;
+                    Vector3 dropPosition = gameObject.GetComponent<Transform>().position + randomOffset;
                     // Raised 0.5 above the target so the item sits on top of it.
-                    vector3.y = vector3.y+0.5f;
-                    handDishes[handDishes.Count-1].transform.position = vector3;
+                    dropPosition.y = dropPosition.y+0.5f;
+                    handDishes[handDishes.Count-1].transform.position = dropPosition;
                     // Reparenting last makes the item a child of this pile, which CleanDishes
                     // later collects.
                     handDishes[handDishes.Count-1].transform.parent = gameObject.GetComponent<Transform>();
@@ -89,7 +89,7 @@ public class trashHandler : MonoBehaviour
             for(int i = 0; i < stuffPile.Count; i++){
                 // Stacks items upward 0.3 apart, e.g. the third item (i=2) sits 0.6 above the
                 // rack.
-                Vector3 y =  new Vector3(0,i*0.3f,0);
+                Vector3 stackOffset =  new Vector3(0,i*0.3f,0);
                 scoreCounter.GetComponent<scoreController>().setScore(1);
                 scoreCounter.GetComponent<scoreController>().setSpoons(-1);
                 if (stuffPile[i].GetComponent<mouseOver>().specialMug){
@@ -102,7 +102,7 @@ public class trashHandler : MonoBehaviour
                 //disable clickable check
                 stuffPile[i].GetComponent<mouseOver>().SetClickable(false);
                 stuffPile[i].transform.rotation = Quaternion.Euler(zeroRot);
-                stuffPile[i].transform.position = dishrack.position+y;
+                stuffPile[i].transform.position = dishrack.position+stackOffset;
                 stuffPile[i].transform.parent = dishrack;
             }
         }
