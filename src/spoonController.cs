@@ -96,7 +96,7 @@ public class spoonController : MonoBehaviour
             
     }
 
-    private void setSprite(GameObject sprite, Sprite setting){
-        sprite.GetComponent<Image>().sprite = setting;
+    private void setSprite(GameObject spoon, Sprite sprite){
+        spoon.GetComponent<Image>().sprite = sprite;
     }
 }
